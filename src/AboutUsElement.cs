@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker type; the element kind comes from the ElementType field.
+/// </summary>
+public class AboutUsElement : BookElementsType_Base
+{
+    
+}
