@@ -131,10 +131,10 @@ public static class Program {
             }
             if (audio != null && audio.isPlaying)
                 line += " | playing " + Name(audio.clip) + " volume " + audio.volume;
-            if (audio != null && audio.shot != null)
-                line += " | played " + Name(audio.shot);
+            if (audio != null && audio.played.Count > 0)
+                line += " | played " + string.Join(" ", audio.played.Select(Name));
             if (audio != null)
-                audio.shot = null;
+                audio.played.Clear();
             if (animator != null && animator.triggers.Count + animator.bools.Count > 0)
                 line += " | animator " + string.Join(" ", animator.triggers.Concat(animator.bools.Select(b => b.Key + "=" + b.Value)));
             if (animator != null)

@@ -295,8 +295,9 @@ public static class Scenes {
         GameObject gift = Make("Gift", page, 2, 0);
         Thing("GiftBox", gift, 2, 0);
         Add<ChangeObject>(gift, "ObjectsForChange", new[] { Prefab(Thing("GiftOpen", null, 0, 0)), Prefab(Thing("GiftToy", null, 0, 0)) }, "Click", 1);
-        GameObject pop = Sprite("BalloonPop", page, 4, 0);
-        Add<ChangeHelpObject>(Thing("Balloon", page, 4, 0), "Shar", pop);
+        GameObject balloons = Make("Balloons", page, 4, 0);
+        GameObject pop = Sprite("BalloonPop", balloons, 4, 0);
+        Add<ChangeHelpObject>(Thing("Balloon", balloons, 4, 0), "Shar", pop);
         pop.SetActive(false);
         GameObject hints = Make("Hints", page, 6, 0);
         GameObject shar = Sprite("H_shar", hints, 6, 0);

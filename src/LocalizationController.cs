@@ -42,7 +42,13 @@ public class LocalizationController : MonoBehaviour
         
         string[][] loc = new string[0][];
         loc = LineReader.ReadFile();
-        
+        // Keeps the list and shows each entry's name in the Dropdown, the saved language selected.
+        Localization = loc;
+        drop = GetComponent<Dropdown>();
+        drop.ClearOptions();
+        foreach (string[] item in Localization)
+            drop.options.Add(new Dropdown.OptionData(item[1]));
+        drop.value = GetCurrentLocalizationNumber(PlayerPrefs.GetString("Localization"));
     }
 
     /// <summary>

@@ -15,14 +15,17 @@ namespace UnityEngine {
         public AudioClip clip;
         public float volume = 1;
         private bool playing;
-        internal AudioClip shot;
+        internal List<AudioClip> played = new List<AudioClip>();
 
         public bool isPlaying {
             get { return playing && isActiveAndEnabled; }
         }
 
         public void Play() {
-            playing |= isActiveAndEnabled;
+            if (isActiveAndEnabled) {
+                playing = true;
+                played.Add(clip);
+            }
         }
 
         public void Stop() {
@@ -31,7 +34,7 @@ namespace UnityEngine {
 
         public void PlayOneShot(AudioClip clip) {
             if (isActiveAndEnabled)
-                shot = clip;
+                played.Add(clip);
         }
     }
 
