@@ -248,9 +248,9 @@ public static class Scenes {
         return page;
     }
 
-    static Animator Animated(GameObject go) {
-        go.AddComponent<AnimatorSprite>();
-        return go.AddComponent<Animator>();
+    static void Animated(GameObject go, params object[] fields) {
+        Add<AnimatorSprite>(go, fields);
+        go.AddComponent<Animator>();
     }
 
     /// <summary>
@@ -277,14 +277,14 @@ public static class Scenes {
         ball.AddComponent<Animator>();
         Add<InstAnimObject>(ball, "InstantiateObject", Prefab(bubble), "LifeTime", 2f, "InstPosX", 1f, "InstPosY", 0.5f, "WaitForSeconds", 1f, "OneShotInst", false,
             "ForceToXFrom", 1f, "ForceToXTo", 2f, "ForceToYFrom", 3f, "ForceToYTo", 4f, "StopByClick", true);
-        Animated(Thing("Cat", page, 4, 3));
+        Animated(Thing("Cat", page, 4, 3), "StopByClick", true);
         GameObject clock = Thing("Clock", page, 6, 3);
         Add<AnimationSprites>(clock, "Sprites", new[] { Art("Tick1"), Art("Tick2"), Art("Tick3") }, "AnimationFPS", 2f);
 
         GameObject drum = Thing("Drum", page, -6, 0);
         GameObject near = Sprite("Near", page, -5, -2);
         GameObject far = Sprite("Far", page, 6, -4);
-        Animated(near);
+        Animated(near, "StopByClick", true, "OneShot", true);
         Animated(far);
         Add<PlayAnimatorByRadius>(drum, "objects", new[] { near.transform, far.transform }, "Radius", 3f);
         GameObject duck1 = Sprite("Duck1", page, -3, -2);
@@ -297,7 +297,7 @@ public static class Scenes {
         Add<ChangeObject>(gift, "ObjectsForChange", new[] { Prefab(Thing("GiftOpen", null, 0, 0)), Prefab(Thing("GiftToy", null, 0, 0)) }, "Click", 1);
         GameObject balloons = Make("Balloons", page, 4, 0);
         GameObject pop = Sprite("BalloonPop", balloons, 4, 0);
-        Add<ChangeHelpObject>(Thing("Balloon", balloons, 4, 0), "Shar", pop);
+        Add<ChangeHelpObject>(Thing("Balloon", balloons, 4, 0), "Shar", pop, "Click", 1);
         pop.SetActive(false);
         GameObject hints = Make("Hints", page, 6, 0);
         GameObject shar = Sprite("H_shar", hints, 6, 0);
@@ -372,7 +372,9 @@ public static class Scenes {
             Add<AudioSource>(voice, "clip", Clip("Line" + lang));
             Add<Voice>(voice, "WaitForSeconds", 1f);
             Add<LocalizationLanguage>(voice, "Language", lang);
-            Add<LocalizationLanguage>(Sprite("Sign" + lang, page, lang == "ENG" ? -2 : 2, 2), "Language", lang);
+            GameObject sign = Sprite("Sign" + lang, page, lang == "ENG" ? -2 : 2, 2);
+            Add<LocalizationLanguage>(sign, "Language", lang);
+            Sprite("Frame" + lang, sign, sign.transform.position.x, 2);
         }
         GameObject echo = Make("Echo", page);
         Add<AudioSource>(echo, "clip", Clip("Hello"));
