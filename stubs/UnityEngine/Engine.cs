@@ -177,8 +177,9 @@ namespace UnityEngine {
             wasHeld = mouse;
             Input.held = mouse;
             Input.anyKeyDown = Input.down || key || click != null;
-            List<MonoBehaviour> all = Behaviours();
-            foreach (MonoBehaviour b in all.Where(b => b.live && !b.started).ToList())
+            // What becomes active during the frame waits for the next one.
+            List<MonoBehaviour> all = Behaviours().Where(b => b.live).ToList();
+            foreach (MonoBehaviour b in all.Where(b => !b.started).ToList())
                 if (b.live) {
                     b.started = true;
                     Send(b, "Start");
