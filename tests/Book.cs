@@ -36,7 +36,7 @@ static class Book {
     /// What each "show" printed, in turn.
     /// </summary>
     public static string[] Screens(string commands, string folder = null, string prefs = null) {
-        return Run(commands, folder, prefs).Split("\ngravity");
+        return System.Text.RegularExpressions.Regex.Split(Run(commands, folder, prefs), "\ngravity .*");
     }
 
     /// <summary>
@@ -48,7 +48,8 @@ static class Book {
 
     public static float[] At(string screen, string name) {
         string line = Line(screen, name);
-        string[] xy = line.Substring(line.IndexOf('(') + 1, line.IndexOf(')') - line.IndexOf('(') - 1).Split(", ");
+        line = line.Substring(line.IndexOf(name + " (") + name.Length + 2);
+        string[] xy = line.Substring(0, line.IndexOf(')')).Split(", ");
         return xy.Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
     }
 }
