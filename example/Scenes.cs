@@ -325,7 +325,7 @@ public static class Scenes {
         Animated(lift);
         GameObject boat = Thing("Boat", page, -6, 0);
         Add<MoveObject>(boat, "ToDown", 3f, "ToUp", 3f, "ToLeft", 3f, "ToRigth", 3f);
-        Add<BackObject>(boat, "timeback", 1f);
+        Add<BackObject>(boat, "timeback", 2f);
         GameObject ghost = Thing("Ghost", page, -3, 0);
         Add<MoveObject>(ghost, "ToDown", 3f, "ToUp", 3f, "ToLeft", 3f, "ToRigth", 3f);
         Add<BackObjectInvis>(ghost, "timeback", 0.5f, "SpeedOff", 2f, "SpeedOn", 2f);
