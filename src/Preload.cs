@@ -59,6 +59,8 @@ public class Preload : MonoBehaviour {
                 time = Time.time + 0.1f;
                 Preloader[count].SetActive (false);
                 count++;
+                // The next slide starts by fading in, whichever phase the skipped one was in.
+                flag = true;
                 if (count != Preloader.Length) {
                     Preloader[count].SetActive (true);
                 }

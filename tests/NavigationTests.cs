@@ -17,6 +17,12 @@ public class NavigationTests {
     }
 
     [Fact]
+    public void AKeyWhileASlideFadesOutShowsTheNextSlide() {
+        string[] s = Book.Screens("wait 4.5\nkey\nwait 0.3\nshow\n");
+        Assert.Contains("image Slide2", Book.Line(s[0], "Slide2"));
+    }
+
+    [Fact]
     public void TheBookOpensOnTheCoverWithTheFurthestPageKept() {
         string folder = Directory.CreateTempSubdirectory().FullName;
         Book.Run(Book.Open + "click Next\nclick Next\n", folder);
