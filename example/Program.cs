@@ -126,7 +126,7 @@ public static class Program {
                 line += " | sprite " + Name(sprite.sprite) + " alpha " + sprite.color.a + " order " + sprite.sortingOrder;
             if (graphic != null && graphic.enabled) {
                 line += c is Text ? " | text \"" + ((Text)c).text + "\"" : " | image " + Name(((Image)c).sprite);
-                if (graphic.color.r + graphic.color.g + graphic.color.b + graphic.color.a != 4)
+                if (!graphic.color.Equals(new Color(1, 1, 1, 1)))
                     line += " colour " + graphic.color.r + "," + graphic.color.g + "," + graphic.color.b + "," + graphic.color.a;
             }
             if (audio != null && audio.isPlaying)
