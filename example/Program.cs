@@ -131,6 +131,8 @@ public static class Program {
             }
             if (audio != null && audio.isPlaying)
                 line += " | playing " + Name(audio.clip) + " volume " + audio.volume;
+            else if (audio != null && audio.volume != 1)
+                line += " | volume " + audio.volume;
             if (audio != null && audio.played.Count > 0)
                 line += " | played " + string.Join(" ", audio.played.Select(Name));
             if (audio != null)

@@ -15,7 +15,7 @@ public class SoundTests {
         Assert.Contains("image SoundOff", s[0]);
         Assert.Contains("image VoiceOff", s[0]);
         Assert.DoesNotContain("playing", Book.Line(s[0], "BookController"));
-        Assert.DoesNotContain("playing", Book.Line(s[0], "VoiceENG"));
+        Assert.Contains("VoiceENG (0, 0) | volume 0 |", Book.Line(s[0], "VoiceENG"));
         Assert.Contains("playing GameMusic", Book.Line(s[1], "BookController"));
         Assert.Contains("playing LineENG volume 1", Book.Line(s[1], "VoiceENG"));
         Assert.DoesNotContain("image MusicOff", s[1]);
