@@ -229,7 +229,7 @@ namespace UnityEngine {
         /// Sends the messages of the colliders that began to overlap in this step.
         /// </summary>
         internal static void Touch(List<Collider2D> colliders) {
-            var now = new HashSet<Tuple<Collider2D, Collider2D>>();
+            var overlapping = new HashSet<Tuple<Collider2D, Collider2D>>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++) {
                     Collider2D a = colliders[i], b = colliders[j];
@@ -237,7 +237,7 @@ namespace UnityEngine {
                     if (Math.Abs(p.center.x - q.center.x) > p.extents.x + q.extents.x || Math.Abs(p.center.y - q.center.y) > p.extents.y + q.extents.y)
                         continue;
                     var pair = Tuple.Create(a, b);
-                    now.Add(pair);
+                    overlapping.Add(pair);
                     if (touching.Contains(pair))
                         continue;
                     if (a.isTrigger || b.isTrigger) {
@@ -248,7 +248,7 @@ namespace UnityEngine {
                         SendAll(b.gameObject, "OnCollisionEnter2D", new Collision2D { collider = a });
                     }
                 }
-            touching = now;
+            touching = overlapping;
         }
     }
 }
