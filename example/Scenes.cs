@@ -66,10 +66,6 @@ public static class Scenes {
         return element;
     }
 
-    static GameObject Prefab(GameObject go) {
-        return Engine.Prefab(go);
-    }
-
     /// <summary>
     /// Scene 0: a camera and Preload with two slides.
     /// </summary>
@@ -90,7 +86,7 @@ public static class Scenes {
         Camera camera = Make("Main Camera").AddComponent<Camera>();
         camera.transform.position = new Vector3(0, 0, -10);
         Make("EventSystem").AddComponent<EventSystem>();
-        GameObject particle = Prefab(Make("Particle"));
+        GameObject particle = Engine.Prefab(Make("Particle"));
         particle.AddComponent<ParticleSystem>().emission.rate.constantMax = 10;
         GameObject controller = Make("BookController");
         AudioSource music = controller.AddComponent<AudioSource>();
@@ -270,12 +266,12 @@ public static class Scenes {
         GameObject sky = Sprite("Sky", window, -2, 3);
         Add<InteractableBackground>(window, "DelayAfter", 1f, "image", sky);
         sky.SetActive(false);
-        Add<InteractableInstantiateObject>(Thing("Hat", page, 0, 3), "InstantiateObject", Prefab(Sprite("Star", null, 0, 0)), "LifeTime", 2f, "OneShot", true);
+        Add<InteractableInstantiateObject>(Thing("Hat", page, 0, 3), "InstantiateObject", Engine.Prefab(Sprite("Star", null, 0, 0)), "LifeTime", 2f, "OneShot", true);
         GameObject bubble = Sprite("Bubble", null, 0, 0);
         bubble.AddComponent<Rigidbody2D>();
         GameObject ball = Thing("Ball", page, 2, 3);
         ball.AddComponent<Animator>();
-        Add<InstAnimObject>(ball, "InstantiateObject", Prefab(bubble), "LifeTime", 2f, "InstPosX", 1f, "InstPosY", 0.5f, "WaitForSeconds", 1f, "OneShotInst", false,
+        Add<InstAnimObject>(ball, "InstantiateObject", Engine.Prefab(bubble), "LifeTime", 2f, "InstPosX", 1f, "InstPosY", 0.5f, "WaitForSeconds", 1f, "OneShotInst", false,
             "ForceToXFrom", 1f, "ForceToXTo", 2f, "ForceToYFrom", 3f, "ForceToYTo", 4f, "StopByClick", true);
         Animated(Thing("Cat", page, 4, 3), "StopByClick", true);
         GameObject clock = Thing("Clock", page, 6, 3);
@@ -294,7 +290,7 @@ public static class Scenes {
         Add<PlayAnimationByClick>(Thing("Parade", page, -2, 0), "ObjectsWithAnimation", new[] { duck1, duck2 }, "PauseTime", new[] { 1f, 1f });
         GameObject gift = Make("Gift", page, 2, 0);
         Thing("GiftBox", gift, 2, 0);
-        Add<ChangeObject>(gift, "ObjectsForChange", new[] { Prefab(Thing("GiftOpen", null, 0, 0)), Prefab(Thing("GiftToy", null, 0, 0)) }, "Click", 1);
+        Add<ChangeObject>(gift, "ObjectsForChange", new[] { Engine.Prefab(Thing("GiftOpen", null, 0, 0)), Engine.Prefab(Thing("GiftToy", null, 0, 0)) }, "Click", 1);
         GameObject balloons = Make("Balloons", page, 4, 0);
         GameObject pop = Sprite("BalloonPop", balloons, 4, 0);
         Add<ChangeHelpObject>(Thing("Balloon", balloons, 4, 0), "Shar", pop, "Click", 1);
