@@ -31,6 +31,7 @@ public class DragTests {
         string[] s = Book.Screens(Page2 + "drag -2 3 0 1\nwait 1\nshow\n");
         Assert.Equal(0, Book.At(s[0], "Slider")[0], 1);
         Assert.Equal(3, Book.At(s[0], "Slider")[1], 1);
+        Assert.DoesNotContain("Exception", s[0]);
     }
 
     [Fact]

@@ -67,6 +67,11 @@ namespace UnityEngine {
             if (typeof(Transform).IsAssignableFrom(typeof(T)))
                 return (T)(Component)Replace(typeof(T));
             var c = (T)Attach((Component)Activator.CreateInstance(typeof(T), true));
+            // As the serializer does, a serialized array field holds an empty array until it is filled.
+            for (Type t = typeof(T); t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(Engine.Flags | System.Reflection.BindingFlags.DeclaredOnly))
+                    if (f.FieldType.IsArray && f.GetValue(c) == null && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
+                        f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
             Engine.Sync(c);
             return c;
         }
