@@ -143,6 +143,8 @@ public static class Scenes {
         langYes.onClick.AddListener(chooser.chek);
         langYes.onClick.AddListener(localization.SetLocalization);
         langYes.onClick.AddListener(changeLang.Lang);
+        markEng.SetActive(false);
+        markRus.SetActive(false);
         langPanel.SetActive(false);
 
         // The contents: a template button that "Prepare For Build" turns into one per page.

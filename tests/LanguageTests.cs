@@ -29,6 +29,15 @@ public class LanguageTests {
     }
 
     [Fact]
+    public void ALaterStartsPanelShowsAndKeepsTheSavedLanguage() {
+        string[] s = Book.Screens("wait 11\nclick Language\nshow\nclick LangYes\nshow\n", null, "NumberLang\tint\t0\nLocalization\tstring\tENG\nLangPanel\tint\t1\n");
+        Assert.NotEqual("", Book.Line(s[0], "MarkENG"));
+        Assert.Equal("", Book.Line(s[0], "MarkRUS"));
+        Assert.Contains("Localization=ENG", s[1]);
+        Assert.Contains("NumberLang=0", s[1]);
+    }
+
+    [Fact]
     public void TheChosenLanguageShowsOnlyItsObjects() {
         string[] s = Book.Screens("wait 11\nshow\nclick Russian\nclick LangYes\nshow\n");
         Assert.Contains("Localization=ENG", s[0]);
