@@ -321,13 +321,17 @@ public static class Scenes {
         GameObject lift = Thing("Lift", page, 7, 3);
         Add<MoveObjectByY>(lift, "ToDown", 1f, "ToUp", 1f);
         Animated(lift);
+        // The boat and the peg lie a quarter turn round; they still go straight back to their places.
+        Quaternion quarterTurn = new Quaternion { z = 0.7071068f, w = 0.7071068f };
         GameObject boat = Thing("Boat", page, -6, 0);
+        boat.transform.rotation = quarterTurn;
         Add<MoveObject>(boat, "ToDown", 3f, "ToUp", 3f, "ToLeft", 3f, "ToRigth", 3f);
         Add<BackObject>(boat, "timeback", 2f);
         GameObject ghost = Thing("Ghost", page, -3, 0);
         Add<MoveObject>(ghost, "ToDown", 3f, "ToUp", 3f, "ToLeft", 3f, "ToRigth", 3f);
         Add<BackObjectInvis>(ghost, "timeback", 0.5f, "SpeedOff", 2f, "SpeedOn", 2f);
         GameObject[] fits = { Thing("Key", page, 0, 0), Thing("Peg", page, 0, -2) };
+        fits[1].transform.rotation = quarterTurn;
         string[] spots = { "Lock", "Hole" };
         for (int i = 0; i < fits.Length; i++) {
             Add<MoveObject>(fits[i], "ToDown", 4f, "ToUp", 4f, "ToLeft", 4f, "ToRigth", 4f);

@@ -42,6 +42,6 @@ public class BackObject : MonoBehaviour {
         // around it.
         if (move > dist) 
             move = dist;
-        transform.Translate(dir * move);
+        transform.Translate(dir * move, Space.World);
     }
 }

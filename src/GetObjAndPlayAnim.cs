@@ -28,7 +28,8 @@ public class GetObjAndPlayAnim : MonoBehaviour {
     }
 
     void Update() {
-        MainObjPos = GetObject.transform.position;
+        if (GetObject != null)
+            MainObjPos = GetObject.transform.position;
         MainObjPlay();
     }
 
@@ -77,7 +78,7 @@ public class GetObjAndPlayAnim : MonoBehaviour {
         move = MoveSpeed * Time.deltaTime;
         if (move > dist)
             move = dist;
-        // Translate moves in local space, so with a rotated GetObject the path is off the line.
-        GetObject.transform.Translate(dir * move);
+        // dir is in world space, so the step is too, whatever GetObject's rotation.
+        GetObject.transform.Translate(dir * move, Space.World);
     }
 }

@@ -15,6 +15,7 @@ public class WaitTimerInf : MonoBehaviour {
     void Update () {
         if (Input.anyKeyDown) {
             //останавливаем анимацию
+            StopAllCoroutines ();
             animator.SetBool ("Do", false);
             StartCoroutine (WaitForPlayer ());
         }

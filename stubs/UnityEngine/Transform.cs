@@ -4,6 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
+    public enum Space { World, Self }
+
     public class Transform : Component, IEnumerable {
         internal Transform m_Parent;
         internal List<Transform> children = new List<Transform>();
@@ -60,8 +62,11 @@ namespace UnityEngine {
                 yield return children[i];
         }
 
-        public void Translate(Vector3 translation) {
-            position = position + rotation * translation;
+        /// <summary>
+        /// Along the world's axes, or along the object's own.
+        /// </summary>
+        public void Translate(Vector3 translation, Space relativeTo) {
+            position = position + (relativeTo == Space.World ? translation : rotation * translation);
         }
     }
 
