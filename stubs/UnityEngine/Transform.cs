@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-    public enum Space { World, Self }
+    public enum Space { World }
 
     public class Transform : Component, IEnumerable {
         internal Transform m_Parent;
@@ -63,10 +63,10 @@ namespace UnityEngine {
         }
 
         /// <summary>
-        /// Along the world's axes, or along the object's own.
+        /// Along the world's axes, the only space the scripts move in.
         /// </summary>
         public void Translate(Vector3 translation, Space relativeTo) {
-            position = position + (relativeTo == Space.World ? translation : rotation * translation);
+            position = position + translation;
         }
     }
 
