@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public class BackObjectInvis : BackObject {
 
-    SpriteRenderer Color;
+    SpriteRenderer spriteRenderer;
     public float SpeedOff = 1;
     public float SpeedOn = 1;
 
     void Start() { 
         obj = gameObject;
         start = obj.transform.position;
-        Color = obj.GetComponent<SpriteRenderer>();
+        spriteRenderer = obj.GetComponent<SpriteRenderer>();
     }
 
     void OnMouseDrag() { 
@@ -24,12 +24,12 @@ public class BackObjectInvis : BackObject {
 	}
 
     void Update() {
-        Color color = Color.color;
+        Color color = spriteRenderer.color;
         moveTo = obj.transform.position;
         if (start != moveTo && Time.time > time) {
             color.a -= SpeedOff * Time.deltaTime;
             color.a = Mathf.Clamp(color.a, 0, 1);
-            Color.color = color;
+            spriteRenderer.color = color;
             // The return starts only at alpha exactly 0, which the clamp above makes reachable.
             if (color.a == 0)
                 GoBack();
@@ -38,7 +38,7 @@ public class BackObjectInvis : BackObject {
         if (start == moveTo) {
             color.a += SpeedOn * Time.deltaTime;
             color.a = Mathf.Clamp(color.a, 0, 1);
-            Color.color = color;
+            spriteRenderer.color = color;
         }
     }
 }

@@ -216,7 +216,7 @@ public class InteractableFreeObject : InteractableObject_Base
         Collider2D collider = GetComponent<Collider2D>();
         foreach (var item in BoundsColliders)
         {
-            var minX = collider.bounds.center;
+            var center = collider.bounds.center;
             var ext = collider.bounds.extents;
             #region ChekingPoints
             //   x-----x
@@ -225,29 +225,29 @@ public class InteractableFreeObject : InteractableObject_Base
             //   |     |
             //   x-----x
 
-            #region rishtsaCheking
-            if (checkIntersection(item, minX + new Vector3(ext.x, 0, 0)))
+            #region rightCheking
+            if (checkIntersection(item, center + new Vector3(ext.x, 0, 0)))
             {
                 return true;
             }
             #endregion
 
-            #region leftsaCheking
-            if (checkIntersection(item, minX - new Vector3(ext.x, 0, 0)))
+            #region leftCheking
+            if (checkIntersection(item, center - new Vector3(ext.x, 0, 0)))
             {
                 return true;
             }
             #endregion
 
             #region topCheking
-            if (checkIntersection(item, minX + new Vector3(0, ext.y, 0)))
+            if (checkIntersection(item, center + new Vector3(0, ext.y, 0)))
             {
                 return true;
             }
             #endregion
 
             #region bottomCheking
-            if (checkIntersection(item, minX - new Vector3(0, ext.y, 0)))
+            if (checkIntersection(item, center - new Vector3(0, ext.y, 0)))
             {
                 return true;
             }

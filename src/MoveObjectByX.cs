@@ -17,7 +17,7 @@ public class MoveObjectByX : MonoBehaviour
     Vector3 handleToOriginVector;      //remember touch offset when grabbing a handle so the object doesn't snap to the touch position
     GameObject controller;
     float startposition;
-    float y;
+    float x;
 
     void Start()
     {
@@ -40,8 +40,8 @@ public class MoveObjectByX : MonoBehaviour
             if (startposition + ToRigth >= this.transform.position.x)
             {
                 Vector3 handleTarget = Camera.main.ScreenToWorldPoint(Input.mousePosition) + handleToOriginVector;
-                y = handleTarget.x;
-                transform.position = new Vector3(y, transform.position.y, transform.position.z);     //move the handle with maintained offset
+                x = handleTarget.x;
+                transform.position = new Vector3(x, transform.position.y, transform.position.z);     //move the handle with maintained offset
             }
         }
     }
