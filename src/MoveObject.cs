@@ -91,10 +91,10 @@ public class MoveObject : MonoBehaviour
         if (AnimSprites != null)
             AnimSprites.DoSomething();
 
-        var apero = gameObject.GetComponent<InteractableObject_Base>();
-        if (apero != null)
+        var interactableObject = gameObject.GetComponent<InteractableObject_Base>();
+        if (interactableObject != null)
         {
-            apero.DoSomething();
+            interactableObject.DoSomething();
         }
     }
 }

@@ -67,10 +67,10 @@ public class MoveObjectByX : MonoBehaviour
         if (AnimSprites != null)
             AnimSprites.DoSomething();
 
-        var apero = gameObject.GetComponent<InteractableObject_Base>();
-        if (apero != null)
+        var interactableObject = gameObject.GetComponent<InteractableObject_Base>();
+        if (interactableObject != null)
         {
-            apero.DoSomething();
+            interactableObject.DoSomething();
         }
     }
 }

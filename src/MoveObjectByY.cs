@@ -65,10 +65,10 @@ public class MoveObjectByY : MonoBehaviour
         if (AnimSprites != null)
             AnimSprites.DoSomething();
 
-        var apero = gameObject.GetComponent<InteractableObject_Base>();
-        if (apero != null)
+        var interactableObject = gameObject.GetComponent<InteractableObject_Base>();
+        if (interactableObject != null)
         {
-            apero.DoSomething();
+            interactableObject.DoSomething();
         }
     }
 }

@@ -16,11 +16,11 @@ public class PagesContent : MonoBehaviour
     int pages;
     int MaxReadPageNumber;
     ScrollRect scroll;
-    GameObject content1;
+    GameObject content;
     
     void Awake()
     {
-        content1 = GetComponent<ScrollRect>().content.gameObject;
+        content = GetComponent<ScrollRect>().content.gameObject;
     }
     public void OnEnable()
     {
@@ -28,22 +28,22 @@ public class PagesContent : MonoBehaviour
         MaxReadPageNumber = PlayerPrefs.GetInt("LastMaxPage");
         if (MaxReadPageNumber < 1)
             MaxReadPageNumber = 1;
-        int g = 1;
+        int pageNumber = 1;
         // Buttons match pages by child order. Each needs an Image, a ButtonElement and a child
         // Text.
-        foreach (Transform maine in content1.transform)
+        foreach (Transform button in content.transform)
         {
-            if (g <= MaxReadPageNumber)
+            if (pageNumber <= MaxReadPageNumber)
             {
-                maine.GetComponent<Image>().sprite = maine.GetComponent<ButtonElement>().ActiveButton;
-                maine.GetComponentInChildren<Text>().color = ActiveButtonTextColor;
+                button.GetComponent<Image>().sprite = button.GetComponent<ButtonElement>().ActiveButton;
+                button.GetComponentInChildren<Text>().color = ActiveButtonTextColor;
             }
             else
             {
-                maine.GetComponent<Image>().sprite = maine.GetComponent<ButtonElement>().NonActiveButton;
-                maine.GetComponentInChildren<Text>().color = NonActiveButtonTextColor;
+                button.GetComponent<Image>().sprite = button.GetComponent<ButtonElement>().NonActiveButton;
+                button.GetComponentInChildren<Text>().color = NonActiveButtonTextColor;
             }
-            g++;
+            pageNumber++;
         }
     }
 
@@ -55,19 +55,19 @@ public class PagesContent : MonoBehaviour
     {
         pages = FindObjectsOfType<PageElement>().Length;
         MaxReadPageNumber = PlayerPrefs.GetInt("LastMaxPage");
-        GameObject OBJ = GetComponent<ScrollRect>().content.gameObject;
-        var item1 = OBJ.transform.GetChild(0).gameObject;
+        GameObject content = GetComponent<ScrollRect>().content.gameObject;
+        var item1 = content.transform.GetChild(0).gameObject;
         // The template is copied before the children are destroyed. At least one child must exist.
         var TempObj = Instantiate(item1, item1.transform.position, item1.transform.rotation);
-        RectTransform rectTransformParent = OBJ.GetComponent<RectTransform>();
+        RectTransform rectTransformParent = content.GetComponent<RectTransform>();
         float heigth = rectTransformParent.sizeDelta.y;
         float width = rectTransformParent.sizeDelta.x;
         // Height per button: content 300 high with 3 children gives 100.
-        heigth /= OBJ.transform.childCount;
+        heigth /= content.transform.childCount;
         // Destroying while iterating skips children, so this repeats until none are left.
-        while (OBJ.transform.childCount > 0)
+        while (content.transform.childCount > 0)
         {
-            foreach (Transform tranform in OBJ.transform)
+            foreach (Transform tranform in content.transform)
             {
                 DestroyImmediate(tranform.gameObject);
             }
@@ -75,19 +75,19 @@ public class PagesContent : MonoBehaviour
 
             for (int i = 1; i <= pages; i++)
         {
-            GameObject objj = Instantiate(TempObj);
-            objj.GetComponent<ChangePage>().pageNumber = i;
-            objj.transform.SetParent(OBJ.transform);
-            objj.GetComponent<RectTransform>().localScale = Vector3.one;
-            Vector3 aa = objj.transform.position;
-            aa.z = 0;
-            objj.transform.position = aa;
-            objj.name = "Button_Page_ " + i;
-            objj.GetComponentInChildren<Text>().text = i.ToString();
+            GameObject button = Instantiate(TempObj);
+            button.GetComponent<ChangePage>().pageNumber = i;
+            button.transform.SetParent(content.transform);
+            button.GetComponent<RectTransform>().localScale = Vector3.one;
+            Vector3 position = button.transform.position;
+            position.z = 0;
+            button.transform.position = position;
+            button.name = "Button_Page_ " + i;
+            button.GetComponentInChildren<Text>().text = i.ToString();
         }
         DestroyImmediate(TempObj);
         // Grows the content to fit every button, e.g. 100 per button for 12 pages gives 1200.
-        rectTransformParent.sizeDelta = new Vector2(width, heigth * OBJ.transform.childCount);
+        rectTransformParent.sizeDelta = new Vector2(width, heigth * content.transform.childCount);
     }
 
     /// <summary>

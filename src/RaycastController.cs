@@ -16,9 +16,9 @@ public class RaycastController : MonoBehaviour {
             // used, and one without InteractableObject_Base ignores the tap.
             hit = Physics2D.Raycast (new Vector2 (v3Raycast.x, v3Raycast.y), Vector3.forward, 20f);
             if (hit) {
-                InteractableObject_Base gg = hit.collider.gameObject.GetComponent<InteractableObject_Base> ();
-                if (gg) {
-                    gg.DoSomething ();
+                InteractableObject_Base interactableObject = hit.collider.gameObject.GetComponent<InteractableObject_Base> ();
+                if (interactableObject) {
+                    interactableObject.DoSomething ();
 
                 }
             }
