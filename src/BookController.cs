@@ -174,10 +174,9 @@ public class BookController : MonoBehaviour {
                         HasChildrens = true;
                     } else {
                         print("Сработало, выгрузка префаба");
-                        GameObject clone;
                         // A page whose children were unloaded is rebuilt from the Resources prefab
                         // "Book/<name>" and replaces the empty holder.
-                        clone = Instantiate(Resources.Load("Book/" + item.name, typeof(GameObject))) as GameObject;
+                        GameObject clone = Instantiate(Resources.Load("Book/" + item.name, typeof(GameObject))) as GameObject;
                         clone.name = item.gameObject.name;
                         Destroy(item.gameObject);
                         this.TurnChilds(clone, true);
@@ -238,7 +237,7 @@ public class BookController : MonoBehaviour {
             //Иначе мы создаем объект.
             else
             {
-                particle = Instantiate(m_ParticleObject, Vector3.zero, Quaternion.identity) as GameObject;
+                particle = Instantiate(m_ParticleObject, Vector3.zero, Quaternion.identity);
             }
         }
     }

@@ -33,7 +33,7 @@ public class ChangeObject : MonoBehaviour {
     void InstantiateNew() {
         // Each change creates the next prefab as a child; ChangeCounter moves through
         // ObjectsForChange in order.
-        GameObject newPrefabObject = (GameObject)Instantiate(ObjectsForChange[ChangeCounter], transform.position, transform.rotation);
+        GameObject newPrefabObject = Instantiate(ObjectsForChange[ChangeCounter], transform.position, transform.rotation);
         newPrefabObject.transform.parent = gameObject.transform; 
         newPrefabObject.AddComponent<OnCollisionChangeObject>();
         ChangeCounter++;

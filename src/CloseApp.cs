@@ -8,7 +8,7 @@ public class CloseApp : MonoBehaviour {
     void Update() {
         // Any key or tap outside this button and No hides the exit panel.
         if (Input.anyKeyDown && EventSystem.current.currentSelectedGameObject != this.gameObject && EventSystem.current.currentSelectedGameObject != No) {
-            panel.gameObject.SetActive(false);
+            panel.SetActive(false);
         }
     }
 

@@ -40,10 +40,8 @@ public class LocalizationController : MonoBehaviour
     public void GetLocalization()
     {
         
-        string[][] loc = new string[0][];
-        loc = LineReader.ReadFile();
         // Keeps the list and shows each entry's name in the Dropdown, the saved language selected.
-        Localization = loc;
+        Localization = LineReader.ReadFile();
         drop = GetComponent<Dropdown>();
         drop.ClearOptions();
         foreach (string[] item in Localization)

@@ -9,12 +9,11 @@ public class RaycastController : MonoBehaviour {
             Vector3 _v3Input = Input.mousePosition;
             // ScreenToWorldPoint takes its depth from z, so this object's z is used.
             _v3Input = new Vector3 (_v3Input.x, _v3Input.y, transform.position.z); //this just makes sure the incoming data has a z position.
-            Vector3 v3Raycast = Camera.main.GetComponent<Camera> ().ScreenToWorldPoint (_v3Input); //and cast it to full 3d world space.
+            Vector3 v3Raycast = Camera.main.ScreenToWorldPoint (_v3Input); //and cast it to full 3d world space.
 
-            RaycastHit2D hit = new RaycastHit2D ();
             // The ray runs 20 units along +z from the tapped point; only the first collider hit is
             // used, and one without InteractableObject_Base ignores the tap.
-            hit = Physics2D.Raycast (new Vector2 (v3Raycast.x, v3Raycast.y), Vector3.forward, 20f);
+            RaycastHit2D hit = Physics2D.Raycast (new Vector2 (v3Raycast.x, v3Raycast.y), Vector3.forward, 20f);
             if (hit) {
                 InteractableObject_Base interactableObject = hit.collider.gameObject.GetComponent<InteractableObject_Base> ();
                 if (interactableObject) {

@@ -12,8 +12,8 @@ public class SettingOff : MonoBehaviour {
         // The "Start" trigger plays the closing animation; the button swap lets the panel be
         // opened again.
         animator.SetTrigger ("Start");
-        ButtonOn.gameObject.SetActive (true);
-        ButtonOff.gameObject.SetActive (false);
+        ButtonOn.SetActive (true);
+        ButtonOff.SetActive (false);
     }
     //Проверка нажата ли кнопка, которая выключает настройку. А также отдельная котнроллерная проверка для тех позиций кнопок, которые трогать не надо, чтобы не вызывать зацикленную функцию.
     private void Update () {

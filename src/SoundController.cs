@@ -58,7 +58,7 @@ public class SoundController : MonoBehaviour {
         foreach (Voice go in m_Voice) {
             AudioSource src = go.gameObject.GetComponent<AudioSource> ();
             // Volume becomes 0 or 1 to match the new state.
-            src.volume = (float)value;
+            src.volume = value;
             if (value == 0) src.Stop ();
             else src.Play ();
         }
@@ -68,9 +68,9 @@ public class SoundController : MonoBehaviour {
     public static void CheckForMusic () {
         if (!PlayerPrefs.HasKey ("Music")) {
             PlayerPrefs.SetInt ("Music", 1);
-            Music.GetComponent<AudioSource> ().Play ();
+            Music.Play ();
         } else if (Music != null ) {
-            if (PlayerPrefs.GetInt ("Music") == 0) Music.GetComponent<AudioSource> ().Stop (); else Music.GetComponent<AudioSource> ().Play ();
+            if (PlayerPrefs.GetInt ("Music") == 0) Music.Stop (); else Music.Play ();
         }
     }
 
@@ -93,12 +93,12 @@ public class SoundController : MonoBehaviour {
                 Music.Play ();
                 // Play then Stop keeps the new clip assigned while a disabled music setting stays
                 // silent.
-                if (PlayerPrefs.GetInt ("Music") == 0) Music.GetComponent<AudioSource> ().Stop ();
+                if (PlayerPrefs.GetInt ("Music") == 0) Music.Stop ();
             } else return;
         } else if (Music.clip != GameMusic) {
             Music.clip = GameMusic;
             Music.Play ();
-            if (PlayerPrefs.GetInt ("Music") == 0) Music.GetComponent<AudioSource> ().Stop ();
+            if (PlayerPrefs.GetInt ("Music") == 0) Music.Stop ();
         }
     }
 }
